@@ -1,0 +1,7 @@
+namespace SWCoreSharp.SWAuthorization.SWAuthClients
+{
+	internal interface ISWAuthClientValidator
+	{
+		void VerifySerialCode(string serialCode);
+	}
+}
