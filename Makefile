@@ -1,0 +1,17 @@
+# Builds the licence client and its tests for net48 with the dotnet SDK and runs them under Mono.
+NUGET_PACKAGES ?= $(HOME)/.nuget/packages
+XUNIT_CONSOLE = $(NUGET_PACKAGES)/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
+TEST_DIR = tests/bin/Debug/net48
+
+.PHONY: mono build test
+
+# Mono from Debian's packages, where it is missing.
+mono:
+	command -v mono >/dev/null || { apt-get update && apt-get install -y mono-complete; }
+
+build: mono
+	dotnet build tests
+
+# The client state is static: the tests run one at a time (see tests/SWAuthTestContext.cs).
+test: build
+	cd $(TEST_DIR) && mono $(XUNIT_CONSOLE) SWAuthClients.Tests.dll -noshadow
