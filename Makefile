@@ -11,7 +11,9 @@ mono:
 
 build: mono
 	dotnet build tests
+	dotnet build stubs/SWAuthServiceStub
 
-# The client state is static: the tests run one at a time (see tests/SWAuthTestContext.cs).
+# The client state is static: the tests run one at a time (see tests/SWAuthTestContext.cs), with
+# the registration service stand-in listening on 127.0.0.1.
 test: build
-	cd $(TEST_DIR) && mono $(XUNIT_CONSOLE) SWAuthClients.Tests.dll -noshadow
+	cd $(TEST_DIR) && $(CURDIR)/stubs/with-service.sh mono $(XUNIT_CONSOLE) SWAuthClients.Tests.dll -noshadow
