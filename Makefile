@@ -3,6 +3,9 @@ NUGET_PACKAGES ?= $(HOME)/.nuget/packages
 XUNIT_CONSOLE = $(NUGET_PACKAGES)/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 TEST_DIR = tests/bin/Debug/net48
 
+# Mono finds the touch-frame driver stand-in (DllImport "SWTouch") here.
+export LD_LIBRARY_PATH := $(CURDIR)/stubs/SWTouch$(if $(LD_LIBRARY_PATH),:$(LD_LIBRARY_PATH))
+
 .PHONY: mono build test
 
 # Mono from Debian's packages, where it is missing.
@@ -12,8 +15,10 @@ mono:
 build: mono
 	dotnet build tests
 	dotnet build stubs/SWAuthServiceStub
+	gcc -shared -fPIC -o stubs/SWTouch/libSWTouch.so stubs/SWTouch/swtouch.c -lpthread
 
 # The client state is static: the tests run one at a time (see tests/SWAuthTestContext.cs), with
-# the registration service stand-in listening on 127.0.0.1.
+# the registration service stand-in listening on 127.0.0.1 and the touch-frame stand-in reporting no
+# frame unless a test sets one up.
 test: build
 	cd $(TEST_DIR) && $(CURDIR)/stubs/with-service.sh mono $(XUNIT_CONSOLE) SWAuthClients.Tests.dll -noshadow

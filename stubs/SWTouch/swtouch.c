@@ -1,0 +1,110 @@
+/*
+ * Stand-in of the touch frame's driver library (libSWTouch.so, the DllImport name "SWTouch" of
+ * src/SWInterop/SWTouchInterop.cs). A touch frame is a device that can't be had here: the frame is
+ * the file named by the environment variable SWTOUCH_FRAME. No variable or no file: no frame is
+ * attached. The file's content is the register code that the frame's MCU holds: non-empty, the
+ * MCU verifies. After SetTouchCallback each change of the file counts as a touch and calls the
+ * callback on the stand-in's own thread, until ReleaseTouch.
+ */
+#include <pthread.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <sys/stat.h>
+#include <unistd.h>
+
+typedef void (*touch_callback)(void);
+
+static touch_callback callback;
+static pthread_t watcher;
+static volatile int watching;
+
+/* Reads the frame's register code; returns 0 where no frame is attached. */
+static int read_frame(char *code, size_t size)
+{
+    const char *path = getenv("SWTOUCH_FRAME");
+    FILE *frame = path ? fopen(path, "r") : NULL;
+    if (!frame)
+        return 0;
+    size_t length = fread(code, 1, size - 1, frame);
+    fclose(frame);
+    code[length] = '\0';
+    code[strcspn(code, "\r\n")] = '\0';
+    return 1;
+}
+
+/* What tells one state of the frame's file from the next: existence, size and change time. */
+static void frame_state(struct stat *state)
+{
+    const char *path = getenv("SWTOUCH_FRAME");
+    memset(state, 0, sizeof *state);
+    if (path)
+        stat(path, state);
+}
+
+static void *watch_frame(void *unused)
+{
+    struct stat last, now;
+    (void)unused;
+    frame_state(&last);
+    while (watching) {
+        usleep(100 * 1000);
+        frame_state(&now);
+        if (now.st_size != last.st_size || now.st_ino != last.st_ino
+            || now.st_mtim.tv_sec != last.st_mtim.tv_sec || now.st_mtim.tv_nsec != last.st_mtim.tv_nsec) {
+            last = now;
+            if (watching && callback)
+                callback();
+        }
+    }
+    return NULL;
+}
+
+int VerifyTouch(void)
+{
+    char code[256];
+    return read_frame(code, sizeof code);
+}
+
+int VerifyMCU(void)
+{
+    char code[256];
+    return read_frame(code, sizeof code) && code[0] != '\0';
+}
+
+int VerifyMCUByTouch(void)
+{
+    return VerifyMCU();
+}
+
+int VerifyMCURegister(const char *registerCode)
+{
+    char code[256];
+    return read_frame(code, sizeof code) && code[0] != '\0' && strcmp(code, registerCode) == 0;
+}
+
+int VerifyMCURegisterByTouch(const char *registerCode)
+{
+    return VerifyMCURegister(registerCode);
+}
+
+void SetTouchCallback(touch_callback touched)
+{
+    callback = touched;
+    if (!watching) {
+        watching = 1;
+        pthread_create(&watcher, NULL, watch_frame, NULL);
+    }
+}
+
+void ReleaseTouch(void)
+{
+    if (!watching)
+        return;
+    watching = 0;
+    if (pthread_equal(pthread_self(), watcher))
+        pthread_detach(watcher);
+    else
+        pthread_join(watcher, NULL);
+    callback = NULL;
+}
