@@ -28,6 +28,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 		{
 			var client = create(new SWAuthClientSetting { AuthFolder = AuthFolder, AuthServiceAddressBase = serviceAddress });
 			client.SetPreAuth(SWAuthLicenseType.Unknow, 0);
+			client.DeleteLicense(); // a registry copy that another run of the product left
 			_client = client;
 			return client;
 		}

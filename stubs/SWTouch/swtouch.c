@@ -18,6 +18,7 @@ typedef void (*touch_callback)(void);
 static touch_callback callback;
 static pthread_t watcher;
 static volatile int watching;
+static struct stat last_state;
 
 /* Reads the frame's register code; returns 0 where no frame is attached. */
 static int read_frame(char *code, size_t size)
@@ -44,15 +45,14 @@ static void frame_state(struct stat *state)
 
 static void *watch_frame(void *unused)
 {
-    struct stat last, now;
+    struct stat now;
     (void)unused;
-    frame_state(&last);
     while (watching) {
         usleep(100 * 1000);
         frame_state(&now);
-        if (now.st_size != last.st_size || now.st_ino != last.st_ino
-            || now.st_mtim.tv_sec != last.st_mtim.tv_sec || now.st_mtim.tv_nsec != last.st_mtim.tv_nsec) {
-            last = now;
+        if (now.st_size != last_state.st_size || now.st_ino != last_state.st_ino
+            || now.st_mtim.tv_sec != last_state.st_mtim.tv_sec || now.st_mtim.tv_nsec != last_state.st_mtim.tv_nsec) {
+            last_state = now;
             if (watching && callback)
                 callback();
         }
@@ -92,6 +92,7 @@ void SetTouchCallback(touch_callback touched)
 {
     callback = touched;
     if (!watching) {
+        frame_state(&last_state); /* before this call returns: a change right after it is a touch */
         watching = 1;
         pthread_create(&watcher, NULL, watch_frame, NULL);
     }
