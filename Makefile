@@ -13,7 +13,7 @@ SERIAL ?= 02013003261214120012345678912
 
 # Mono from Debian's packages, where it is missing.
 mono:
-	command -v mono >/dev/null || { apt-get update && apt-get install -y mono-complete; }
+	command -v mono >/dev/null || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete; }
 
 build: mono
 	dotnet build tests
