@@ -34,7 +34,7 @@ static int read_frame(char *code, size_t size)
     return 1;
 }
 
-/* What tells one state of the frame's file from the next: existence, size and change time. */
+/* What tells one state of the frame's file from the next: inode, size and modification time. */
 static void frame_state(struct stat *state)
 {
     const char *path = getenv("SWTOUCH_FRAME");
