@@ -3,8 +3,9 @@
  * src/SWInterop/SWTouchInterop.cs). A touch frame is a device that can't be had here: the frame is
  * the file named by the environment variable SWTOUCH_FRAME. No variable or no file: no frame is
  * attached. The file's content is the register code that the frame's MCU holds: non-empty, the
- * MCU verifies. After SetTouchCallback each change of the file counts as a touch and calls the
- * callback on the stand-in's own thread, until ReleaseTouch.
+ * MCU verifies. After SetTouchCallback each change of the file counts as a touch, until
+ * ReleaseTouch. Each touch calls the callback on a thread of its own that ends when the callback
+ * returns: Mono waits at exit for a native thread that has run managed code, so the watcher runs none.
  */
 #include <pthread.h>
 #include <stdio.h>
@@ -43,9 +44,16 @@ static void frame_state(struct stat *state)
         stat(path, state);
 }
 
+static void *touch(void *touched)
+{
+    ((touch_callback)touched)();
+    return NULL;
+}
+
 static void *watch_frame(void *unused)
 {
     struct stat now;
+    pthread_t toucher;
     (void)unused;
     while (watching) {
         usleep(100 * 1000);
@@ -53,8 +61,9 @@ static void *watch_frame(void *unused)
         if (now.st_size != last_state.st_size || now.st_ino != last_state.st_ino
             || now.st_mtim.tv_sec != last_state.st_mtim.tv_sec || now.st_mtim.tv_nsec != last_state.st_mtim.tv_nsec) {
             last_state = now;
-            if (watching && callback)
-                callback();
+            touch_callback touched = callback;
+            if (watching && touched && pthread_create(&toucher, NULL, touch, (void *)touched) == 0)
+                pthread_detach(toucher);
         }
     }
     return NULL;
@@ -103,9 +112,6 @@ void ReleaseTouch(void)
     if (!watching)
         return;
     watching = 0;
-    if (pthread_equal(pthread_self(), watcher))
-        pthread_detach(watcher);
-    else
-        pthread_join(watcher, NULL);
+    pthread_join(watcher, NULL);
     callback = NULL;
 }
