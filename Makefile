@@ -29,4 +29,4 @@ test: build
 
 # The example against the registration service stand-in; each run uses one of its three trial uses.
 example: build
-	cd example/bin/Debug/net48 && $(CURDIR)/stubs/with-service.sh mono SWAuthClientExample.exe $(SERIAL)
+	cd example/bin/Debug/net48 && $(CURDIR)/stubs/with-service.sh mono SWAuthClientExample.exe "$(SERIAL)"
