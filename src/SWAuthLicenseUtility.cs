@@ -71,7 +71,8 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 			ISWAuthLicenser authLicenser = SWAuthLicenserFacotry.GetAuthLicenser(authTypeCode);
 			authLicenser.InitLicenser(serialCode, serialParam);
 
-			WriteLicense(authLicenser.GetLicenseData(), authTypeCode, licenseVersion);
+			if (!WriteLicense(authLicenser.GetLicenseData(), authTypeCode, licenseVersion))
+				throw new SWAuthException(SWAuthExceptionFlag.LicenseWriteError, "");
 
 			SWAuthClientContent.IsTrial = authLicenser.IsTrial;
 			SWAuthClientContent.LicenseType = authLicenser.LicenseType;

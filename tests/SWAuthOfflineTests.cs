@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using SWCoreSharp.SWCommon;
@@ -66,6 +67,38 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 			client.DeleteLicense();
 			Assert.Empty(LicenseFiles());
 			Assert.Equal(SWAuthExceptionFlag.LicenseNotFound, Fails(client.VerifyRegisterOffline).ExceptionFlag);
+		}
+
+		/// <summary>
+		/// Neither the folder nor the registry takes the licence: a fresh AppDomain reads the registry's
+		/// place anew, under a plain file.
+		/// </summary>
+		[Fact]
+		public void PreAuthThatCannotBeStoredIsAWriteError()
+		{
+			Directory.CreateDirectory(AuthFolder);
+			File.WriteAllText(AuthFolder + "file", "");
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", AuthFolder + "file/registry");
+			var domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				domain.SetData("folder", AuthFolder + "file/");
+				domain.DoCallBack(VerifyPreAuthInFolder);
+				Assert.Equal(SWAuthExceptionFlag.LicenseWriteError, domain.GetData("flag"));
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", null);
+			}
+		}
+
+		private static void VerifyPreAuthInFolder()
+		{
+			var domain = AppDomain.CurrentDomain;
+			var client = new SWAuthClientSMDV("30", new SWAuthClientSetting { AuthFolder = (string)domain.GetData("folder") });
+			client.SetPreAuth(SWAuthLicenseType.Times, 2);
+			domain.SetData("flag", Fails(client.VerifyRegisterOffline).ExceptionFlag);
 		}
 
 		[Fact]
