@@ -22,7 +22,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 		{
 			get
 			{
-				return string.Format("%localappdata%\\VirtualStore\\ProgramData\\{0}\\", SWAuthClientContent.SoftwareName);
+				return Environment.ExpandEnvironmentVariables(string.Format("%localappdata%\\VirtualStore\\ProgramData\\{0}\\", SWAuthClientContent.SoftwareName));
 			}
 		}
 

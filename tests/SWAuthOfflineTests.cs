@@ -64,6 +64,10 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 			client.VerifyRegisterOffline();
 			Assert.Equal(1, client.LicenseParam);
 
+			// The copy in the user's virtual store (Windows) goes too.
+			Environment.SetEnvironmentVariable("localappdata", AuthFolder);
+			Directory.CreateDirectory(AuthFolder + @"\VirtualStore\ProgramData\SMDV\");
+			File.WriteAllText(Path.Combine(AuthFolder + @"\VirtualStore\ProgramData\SMDV\", "SWAF1130.swaf"), "");
 			client.DeleteLicense();
 			Assert.Empty(LicenseFiles());
 			Assert.Equal(SWAuthExceptionFlag.LicenseNotFound, Fails(client.VerifyRegisterOffline).ExceptionFlag);
