@@ -66,8 +66,8 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 
 			// The copy in the user's virtual store (Windows) goes too.
 			Environment.SetEnvironmentVariable("localappdata", AuthFolder);
-			Directory.CreateDirectory(AuthFolder + @"\VirtualStore\ProgramData\SMDV\");
-			File.WriteAllText(Path.Combine(AuthFolder + @"\VirtualStore\ProgramData\SMDV\", "SWAF1130.swaf"), "");
+			string virtualStore = Directory.CreateDirectory(AuthFolder + @"\VirtualStore\ProgramData\SMDV\").FullName;
+			File.WriteAllText(Path.Combine(virtualStore, "SWAF1130.swaf"), "");
 			client.DeleteLicense();
 			Assert.Empty(LicenseFiles());
 			Assert.Equal(SWAuthExceptionFlag.LicenseNotFound, Fails(client.VerifyRegisterOffline).ExceptionFlag);
@@ -83,16 +83,12 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 			Directory.CreateDirectory(AuthFolder);
 			File.WriteAllText(AuthFolder + "file", "");
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", AuthFolder + "file/registry");
-			var domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
 			try
 			{
-				domain.SetData("folder", AuthFolder + "file/");
-				domain.DoCallBack(VerifyPreAuthInFolder);
-				Assert.Equal(SWAuthExceptionFlag.LicenseWriteError, domain.GetData("flag"));
+				Assert.Equal(SWAuthExceptionFlag.LicenseWriteError, InFreshDomain(VerifyPreAuthInFolder, AuthFolder + "file/"));
 			}
 			finally
 			{
-				AppDomain.Unload(domain);
 				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", null);
 			}
 		}
@@ -100,7 +96,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 		private static void VerifyPreAuthInFolder()
 		{
 			var domain = AppDomain.CurrentDomain;
-			var client = new SWAuthClientSMDV("30", new SWAuthClientSetting { AuthFolder = (string)domain.GetData("folder") });
+			var client = new SWAuthClientSMDV("30", new SWAuthClientSetting { AuthFolder = (string)domain.GetData("data") });
 			client.SetPreAuth(SWAuthLicenseType.Times, 2);
 			domain.SetData("flag", Fails(client.VerifyRegisterOffline).ExceptionFlag);
 		}

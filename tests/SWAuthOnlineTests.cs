@@ -46,17 +46,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 		public void UnknowErrorIsReportedToTheServiceBeforeItIsThrown()
 		{
 			// The serial validator is built once a process: a fresh AppDomain checks the version code anew.
-			var domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
-			try
-			{
-				domain.SetData("address", ServiceAddress);
-				domain.DoCallBack(RegisterWithMalformedVersionCode);
-				Assert.Equal(SWAuthExceptionFlag.UnknowError, domain.GetData("flag"));
-			}
-			finally
-			{
-				AppDomain.Unload(domain);
-			}
+			Assert.Equal(SWAuthExceptionFlag.UnknowError, InFreshDomain(RegisterWithMalformedVersionCode, ServiceAddress));
 
 			Assert.Contains("UnknowError", File.ReadAllText(Environment.GetEnvironmentVariable("SWAUTH_SERVICE_LOG")));
 		}
@@ -64,7 +54,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 		private static void RegisterWithMalformedVersionCode()
 		{
 			var domain = AppDomain.CurrentDomain;
-			var client = new SWAuthClientSMDV("1", new SWAuthClientSetting { AuthServiceAddressBase = (string)domain.GetData("address") });
+			var client = new SWAuthClientSMDV("1", new SWAuthClientSetting { AuthServiceAddressBase = (string)domain.GetData("data") });
 			try
 			{
 				client.Register(SerialCode);

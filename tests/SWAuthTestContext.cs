@@ -33,6 +33,25 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients.Tests
 			return client;
 		}
 
+		/// <summary>
+		/// Runs callBack in a fresh AppDomain, whose client state is its own, with data under "data";
+		/// returns what it left under "flag".
+		/// </summary>
+		protected static object InFreshDomain(CrossAppDomainDelegate callBack, object data)
+		{
+			var domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				domain.SetData("data", data);
+				domain.DoCallBack(callBack);
+				return domain.GetData("flag");
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+			}
+		}
+
 		protected string[] LicenseFiles()
 		{
 			return Directory.Exists(AuthFolder) ? Directory.GetFiles(AuthFolder, "*.swaf", SearchOption.AllDirectories) : new string[0];
