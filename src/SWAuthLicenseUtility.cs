@@ -68,7 +68,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 			string serialCode = values[1];
 			string serialParam = values[2];
 
-			ISWAuthLicenser authLicenser = SWAuthLicenserFacotry.GetAuthLicenser(authTypeCode);
+			ISWAuthLicenser authLicenser = SWAuthLicenserFactory.GetAuthLicenser(authTypeCode);
 			authLicenser.InitLicenser(serialCode, serialParam);
 
 			if (!WriteLicense(authLicenser.GetLicenseData(), authTypeCode, licenseVersion))
@@ -181,7 +181,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
                 if (!UnpackLicenseData(File.ReadAllBytes(filePath), out licenseData, out authTypeCode, out licenseVersion))
 					return null;
 
-				ISWAuthLicenser authLicenser = SWAuthLicenserFacotry.GetAuthLicenser(authTypeCode);
+				ISWAuthLicenser authLicenser = SWAuthLicenserFactory.GetAuthLicenser(authTypeCode);
 				authLicenser.InitLicenser(licenseData);
 				authLicenser.Version = licenseVersion;
 				return authLicenser;
@@ -203,7 +203,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 				if (!UnpackLicenseData(SWConverter.SWStringConverter.ToBytes(registryValue.ToString(), SWConverter.SWStringEncodingType.Utf8), out licenseData, out authTypeCode, out licenseVersion))
 					return null;
 
-				ISWAuthLicenser authLicenser = SWAuthLicenserFacotry.GetAuthLicenser(authTypeCode);
+				ISWAuthLicenser authLicenser = SWAuthLicenserFactory.GetAuthLicenser(authTypeCode);
 				authLicenser.InitLicenser(licenseData);
 				authLicenser.Version = licenseVersion;
 				return authLicenser;

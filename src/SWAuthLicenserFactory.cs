@@ -3,7 +3,7 @@ using System.Data;
 
 namespace SWCoreSharp.SWAuthorization.SWAuthClients
 {
-    internal class SWAuthLicenserFacotry
+    internal class SWAuthLicenserFactory
     {
         /// <summary>
         /// 根据授权类型获取授权管理器。
