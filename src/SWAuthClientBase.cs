@@ -129,7 +129,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 
 	    #endregion Hardware
 
-        #region LisenecInfo
+        #region LicenseInfo
 
         /// <summary>
         /// 授权类型
@@ -163,7 +163,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
             get { return SWAuthClientContent.IsTrial; }
         }
 
-        #endregion LisenecInfo
+        #endregion LicenseInfo
 
         #region Constructors
 

@@ -222,7 +222,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 			byte[] licenseBytes = PackLicenseData(licenseData, authTypeCode, licenseVersion);
 
 			bool result = WriteLicenseToRegistry(licenseBytes);
-			result |= WrietLicenseToFile(licenseBytes);
+			result |= WriteLicenseToFile(licenseBytes);
 			return result;
 		}
 
@@ -237,7 +237,7 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 			}
 		}
 
-        private static bool WrietLicenseToFile(byte[] licenseBytes)
+        private static bool WriteLicenseToFile(byte[] licenseBytes)
         {
 			try {
 				if (!Directory.Exists(LicenseFilePath))
