@@ -52,11 +52,11 @@ namespace SWCoreSharp.SWAuthorization.SWAuthClients
 		{
 			string machineCode = GetMachineCode();
 
-			string remMac = machineCode.Contains(MacAddressSeparator) ? machineCode.Substring(0, machineCode.IndexOf(MacAddressSeparator)) : machineCode;
+			string firstMacAddress = machineCode.Contains(MacAddressSeparator) ? machineCode.Substring(0, machineCode.IndexOf(MacAddressSeparator)) : machineCode;
 
-			string css = (remMac.Aggregate(0, (current, c) => current + c) % 100).ToString("00");
+			string checksum = (firstMacAddress.Aggregate(0, (current, c) => current + c) % 100).ToString("00");
 
-			return remMac + css;
+			return firstMacAddress + checksum;
 		}
 
 		/// <summary>
